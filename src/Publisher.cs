@@ -43,7 +43,7 @@ namespace WindowsFormsApplication1.BLL
             {
 
                 ds = new DataSet();
-                ds.ReadXml("http://xml.altinkaynak.com.tr/altinkaynak.xml");
+                ds.ReadXml(Environment.GetEnvironmentVariable("KUR_XML") ?? "http://xml.altinkaynak.com.tr/altinkaynak.xml");
                 DataSet getcache;
 
                 // Nothing cached yet: always notify, so the first load reaches every display.
