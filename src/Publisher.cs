@@ -55,11 +55,12 @@ namespace WindowsFormsApplication1.BLL
                 else
                 {
                     getcache = AppCache.Caching.Cache["Veriler"] as DataSet;
-                     // Row 0 is skipped; columns 1 and 2 are compared as text. Assumes the cached
-                     // list has at least as many rows, otherwise indexing throws.
+                     // Row 0 is skipped; columns 1 and 2 are compared as text. A row that the
+                     // cached list lacks counts as a change.
                      for (int i = 1; i < ds.Tables[0].Rows.Count; i++)
                      {
-                         if (ds.Tables[0].Rows[i][1].ToString() != getcache.Tables[0].Rows[i][1].ToString() ||
+                         if (i >= getcache.Tables[0].Rows.Count ||
+                             ds.Tables[0].Rows[i][1].ToString() != getcache.Tables[0].Rows[i][1].ToString() ||
                              ds.Tables[0].Rows[i][2].ToString() != getcache.Tables[0].Rows[i][2].ToString())
                          {
                              // The first differing row triggers one notification and a cache

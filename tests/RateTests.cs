@@ -25,13 +25,13 @@ public class RateTests
         HttpRuntime.Cache.Remove("Veriler");
     }
 
-    // Writes a feed with the date row, USD and EUR, and points KUR_XML at it.
-    static void Feed(string date, string usd, string eur)
+    // Writes a feed with the date row, USD, EUR and any more rows, and points KUR_XML at it.
+    static void Feed(string date, string usd, string eur, string more = "")
     {
         string path = Path.Combine(Path.GetTempPath(), "kur-test.xml");
         File.WriteAllText(path, "<kurlar><DOVIZ><ADI>Tarih</ADI><ALIS>" + date + "</ALIS></DOVIZ>"
             + "<DOVIZ><ADI>USD</ADI><ALIS>" + usd + "</ALIS><SATIS>" + usd + "9</SATIS></DOVIZ>"
-            + "<DOVIZ><ADI>EUR</ADI><ALIS>" + eur + "</ALIS><SATIS>" + eur + "9</SATIS></DOVIZ></kurlar>");
+            + "<DOVIZ><ADI>EUR</ADI><ALIS>" + eur + "</ALIS><SATIS>" + eur + "9</SATIS></DOVIZ>" + more + "</kurlar>");
         Environment.SetEnvironmentVariable("KUR_XML", path);
     }
 
@@ -81,6 +81,12 @@ public class RateTests
         Assert.Equal(2, counter.Count);
         Assert.Contains("USD Buy =43,0\n", usd.Display().ToString());
         Assert.Contains("Euro Sell =49,59", eur.Display().ToString());
+
+        // A currency added to the feed is a change, and the longer list is cached.
+        Feed("10:15", "43,0", "49,5", "<DOVIZ><ADI>GBP</ADI><ALIS>55,0</ALIS><SATIS>55,9</SATIS></DOVIZ>");
+        publisher.BindTheData();
+        publisher.BindTheData();
+        Assert.Equal(3, counter.Count);
     }
 
     [Fact]
