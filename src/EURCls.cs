@@ -13,9 +13,8 @@ namespace WindowsFormsApplication1.BLL
         private string EURBuy;
         private string EURSell;
 
-        public EURCls(Publisher exda)
+        public EURCls(Publisher publisher)
         {
-            Publisher publisher = exda;
             publisher.RegisterObserver(this);
         }
 
